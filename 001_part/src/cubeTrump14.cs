@@ -1,0 +1,32 @@
+using UnityEngine;
+using System.Collections;
+
+public class cubeTrump14 : MonoBehaviour {
+	Transform cog;
+
+	Vector3 vec;
+	void OnTriggerEnter (Collider other) {
+		if(other.transform.tag.Equals("Car"))
+		{
+			cog=other.transform.parent.gameObject.GetComponent<CarDynamics>().centerOfMass;
+			// Saves the original position; exit restores it after 2.5 seconds.
+			vec=cog.localPosition;
+			cog.localPosition=new Vector3(0,cog.localPosition.y,-0.9f);
+		}
+	}
+	void OnTriggerExit (Collider other) {
+		if(other.transform.tag.Equals("Car"))
+		{
+			StartCoroutine("S");
+		}
+	}
+	IEnumerator S()
+	{
+		yield return new WaitForSeconds(2.5f);
+		// The car may be gone by then, so the restore is skipped.
+		if(cog)
+		{
+			cog.localPosition=vec;
+		}
+	}
+}
