@@ -36,7 +36,12 @@ public abstract class SceneTest
 	}
 
 	protected static void Press(Component button) { button.gameObject.SendMessage("OnPress", true); }
-	protected static void Enter(Component trigger, Collider car) { trigger.gameObject.SendMessage("OnTriggerEnter", car); }
+	/// <summary>As physics does, a trigger whose collider is disabled gets no contact.</summary>
+	protected static void Enter(Component trigger, Collider car)
+	{
+		if (!trigger.collider || trigger.collider.enabled) trigger.gameObject.SendMessage("OnTriggerEnter", car);
+	}
+
 	protected static void Exit(Component trigger, Collider car) { trigger.gameObject.SendMessage("OnTriggerExit", car); }
 
 	protected static void Escape()

@@ -5,6 +5,7 @@ public class CamMenu : MonoBehaviour {
 	private Vector3 point;
 	private int raz;
 	public float speedMod = 10.0f;
+	public GameObject PanelLevels;
 	
 	void Start(){
 		// Counter "rek" cycles 0 to 4, and the ad shows only at 0, so once every five menu loads.
@@ -22,4 +23,9 @@ public class CamMenu : MonoBehaviour {
         // per second.
         transform.RotateAround(point, new Vector3(0.0f, 1.0f, 0.0f), 20 * Time.deltaTime*speedMod);
     }
+
+	// startGaragePress hands over the chosen car by name; the level pages come next.
+	void StartGarage(string garage){
+		PanelLevels.SetActive(true);
+	}
 }
