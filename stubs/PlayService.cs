@@ -4,11 +4,8 @@ using UnityEngine;
 
 public class PlayService : MonoBehaviour
 {
-	public bool connected;
-
 	void ConnectToPlaySertivce()
 	{
-		connected = true;
 		gameObject.SendMessage("PlayerConnectd");
 	}
 }

@@ -72,7 +72,6 @@ public class MenuTests : SceneTest
 		escape.welcome = welcome;
 		escape.bBack = Back("ButtonBackMenu", levels, pages).gameObject;
 		escape.bBackBonus = Back("ButtonBackBonus", bonusPanel, pages).gameObject;
-		escape.bNext = Obj("ButtonForwardLevels");
 		Host.Frame();
 		Escape();
 		Assert.Equal(new[] { 1 }, Shown(pages));

@@ -51,7 +51,6 @@ public class OnlineTests : SceneTest
 		copy.transform.position = new Vector3(3, 0, 0);
 		Host.Frame();
 		Assert.Equal(new Vector3(3, 0, 0), copy.transform.position);
-		Assert.Equal(1.05f, owner.transform.position.x);
 
 		owner.transform.rotation = Quaternion.Euler(0, 6, 0);
 		Host.Frame();

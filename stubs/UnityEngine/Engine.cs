@@ -64,7 +64,7 @@ namespace UnityEngine
 		public static bool isServer;
 	}
 
-	public enum RPCMode { Others, OthersBuffered, All, AllBuffered }
+	public enum RPCMode { OthersBuffered, All, AllBuffered }
 
 	[AttributeUsage(AttributeTargets.Method)]
 	public class RPC : Attribute { }

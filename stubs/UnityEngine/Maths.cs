@@ -6,7 +6,6 @@ namespace UnityEngine
 {
 	public record struct Vector3(float x, float y, float z)
 	{
-		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
 
 		internal Num.Vector3 N { get { return new Num.Vector3(x, y, z); } }
@@ -15,7 +14,6 @@ namespace UnityEngine
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return From(a.N + b.N); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return From(a.N - b.N); }
 		public static Vector3 operator *(Vector3 a, float d) { return From(a.N * d); }
-		public static Vector3 operator *(float d, Vector3 a) { return From(a.N * d); }
 		public static float Distance(Vector3 a, Vector3 b) { return Num.Vector3.Distance(a.N, b.N); }
 	}
 
