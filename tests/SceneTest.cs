@@ -36,6 +36,7 @@ public abstract class SceneTest
 	}
 
 	protected static void Press(Component button) { button.gameObject.SendMessage("OnPress", true); }
+
 	/// <summary>As physics does, a trigger whose collider is disabled gets no contact.</summary>
 	protected static void Enter(Component trigger, Collider car)
 	{
