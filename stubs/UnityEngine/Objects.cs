@@ -95,7 +95,7 @@ namespace UnityEngine
 			bool received = false;
 			if (activeInHierarchy)
 				foreach (var b in components.OfType<MonoBehaviour>().ToList())
-					if (b && b.Call(method, args, false)) received = true;
+					if (b && b.Call(method, args)) received = true;
 			if (!received) Debug.LogError("SendMessage " + method + " has no receiver!");
 		}
 
@@ -171,7 +171,7 @@ namespace UnityEngine
 
 		internal void Wake()
 		{
-			if (awoken || !gameObject.activeInHierarchy) return;
+			if (awoken || !this || !gameObject.activeInHierarchy) return;
 			awoken = true;
 			Call("Awake");
 			if (enabled) Call("OnEnable");
