@@ -282,6 +282,13 @@ public class RaceTests : SceneTest
 		Assert.Equal(-0.9f, cog.localPosition.z);
 		Host.Run(0.2f);
 		Assert.Equal(new Vector3(0.3f, 0.2f, 0.1f), cog.localPosition);
+		Enter(trampoline, body);
+		Exit(trampoline, body);
+		Host.Run(1);
+		Enter(trampoline, body);
+		Exit(trampoline, body);
+		Host.Run(2.6f);
+		Assert.Equal(new Vector3(0.3f, 0.2f, 0.1f), cog.localPosition);
 
 		var splash = Add<cubeSplash>("cubeSplash");
 		splash.splash = Obj("splash", null, false);
