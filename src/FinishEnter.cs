@@ -25,7 +25,7 @@ public class FinishEnter : MonoBehaviour {
 			transform.collider.enabled = false;
 			Destroy(GameObject.FindGameObjectWithTag("NGUII"));
 			cam.GetComponent<CarCameras>().target = null;
-			StartCoroutine(CEN(1f));
+			StartCoroutine(EndRace(1f));
 			// On level17, level20 and level24 the car is looked up by name instead of taken from
 			// the collider's parent, and is not braked.
 			if(!Application.loadedLevelName.Equals("level17")&&!Application.loadedLevelName.Equals("level24")&&!Application.loadedLevelName.Equals("level20")){
@@ -46,7 +46,7 @@ public class FinishEnter : MonoBehaviour {
 		}
 	}
 	
-	IEnumerator CEN(float waitingTime) {
+	IEnumerator EndRace(float waitingTime) {
 		// The next level unlocks at once; the panel appears 1.5 s later and the car is destroyed
 		// 2.5 s after that.
 		PlayerPrefs.SetInt(NextLevelName, 1);

@@ -30,11 +30,11 @@ public class FinishEnterlev19 : MonoBehaviour {
 			 // camWarp before losing its target.
 			 cam.GetComponent<CarCameras>().camWarp = true;
 			 cam.GetComponent<CarCameras>().target = null;
-			StartCoroutine(CEN(1f));
+			StartCoroutine(EndRace(1f));
 		}
 	}
 	
-	IEnumerator CEN(float waitingTime) {
+	IEnumerator EndRace(float waitingTime) {
 		PlayerPrefs.SetInt(NextLevelName, 1);
 		yield return new WaitForSeconds(1.5f);
 		EndRoot.SetActive(true);

@@ -96,21 +96,21 @@ public class FinishEnterlev32 : MonoBehaviour {
 			   tempCar = GameObject.Find("Hummer(Clone)");
 			   tempCar.GetComponent<Drivetrain>().gear = 1;
 			   cam.GetComponent<CarCameras>().target = null;
-			   StartCoroutine(CEN(1f));
+			   StartCoroutine(EndRace(1f));
 			}else if(endtimer){
 			    ErrorPanel.SetActive(true);
 				// The trigger stays enabled, so every later entry shows the panel again for 3
 				// seconds.
-				StartCoroutine("S");
+				StartCoroutine("HideErrorPanel");
 			}
 		}
 	}
-	IEnumerator S() {
+	IEnumerator HideErrorPanel() {
 		yield return new WaitForSeconds(3f);
 		ErrorPanel.SetActive(false);
 		}
 	
-	IEnumerator CEN(float waitingTime) {
+	IEnumerator EndRace(float waitingTime) {
 		PlayerPrefs.SetInt(NextLevelName, 1);
 		yield return new WaitForSeconds(1.5f);
 		EndRoot.SetActive(true);

@@ -19,10 +19,10 @@ public class cubeTrump14 : MonoBehaviour {
 	void OnTriggerExit (Collider other) {
 		if(other.transform.tag.Equals("Car"))
 		{
-			StartCoroutine("S");
+			StartCoroutine("RestoreCenterOfMass");
 		}
 	}
-	IEnumerator S()
+	IEnumerator RestoreCenterOfMass()
 	{
 		yield return new WaitForSeconds(2.5f);
 		shifted=false;

@@ -24,10 +24,10 @@ public class finishCPU : MonoBehaviour {
 			tempCar=GameObject.Find("SVAZKA(Clone)");
 			cam.GetComponent<CarCameras>().target=null;
 			// The argument is unused; the wait is always 0.5 seconds.
-			StartCoroutine(CEN(1f));
+			StartCoroutine(EndRace(1f));
 		}
 	}
-	IEnumerator CEN(float waitingTime)
+	IEnumerator EndRace(float waitingTime)
 	{
 		yield return new WaitForSeconds(0.5f);
 		// Reloads the current scene to restart the level.
