@@ -30,11 +30,11 @@ public class ButtonBackMenu : MonoBehaviour
     {
         Panel1.SetActive(false);
     }
-    public void OnPress(bool d)
+    public void OnPress(bool isPressed)
     {
         // NGUI sends OnPress(true) on press and OnPress(false) on release, so acting only on true
         // gives one click and one page turn per tap.
-        if (d)
+        if (isPressed)
         {
             // soundBman needs an AudioSource, or this throws before any page changes.
             soundBman.audio.Play();

@@ -23,12 +23,12 @@ public class ButtonForwardLevels : MonoBehaviour {
 	/// <summary>
 	/// Being private does not matter here, because NGUI reaches OnPress by message.
 	/// </summary>
-	void OnPress(bool d)
+	void OnPress(bool isPressed)
 	{
         
             // Only the press-down half of NGUI's press/release pair acts, so one tap moves one
             // page.
-            if (d)
+            if (isPressed)
             {
                 // soundBman needs an AudioSource, or this throws before any page changes.
                 soundBman.audio.Play();

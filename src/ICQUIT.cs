@@ -2,9 +2,9 @@ using UnityEngine;
 
 public class ICQUIT : MonoBehaviour {
 	
-	 void OnPress(bool d){
+	 void OnPress(bool isPressed){
 			// NGUI calls OnPress on both press and release; quitting happens only on press.
-			if(d){
+			if(isPressed){
 				     Application.Quit();
 			   }
 	 }

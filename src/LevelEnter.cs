@@ -8,9 +8,9 @@ public class LevelEnter : MonoBehaviour {
 	public bool can;
 	public GameObject loadPanel;
 
-	public void OnPress(bool d){
+	public void OnPress(bool isPressed){
 		// A locked button loads nothing.
-		if(d&&can){
+		if(isPressed&&can){
 			loadPanel.SetActive(true);
 			loadPanel.GetComponent<zagr>().StartLev(name);
 		}

@@ -8,8 +8,8 @@ public class LoadLevelNext : MonoBehaviour {
 	public FinishEnterlev19 finEnt19;
 	public FinishEnterlev32 finEnt32;
 	
-	 void OnPress(bool d){
-			if(d){
+	 void OnPress(bool isPressed){
+			if(isPressed){
 				    loadPanel.SetActive(true);
 				  // A button whose object name contains "Restart" reloads the current scene.
 				  if(name.Contains("Restart")){

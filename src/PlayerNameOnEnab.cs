@@ -13,8 +13,8 @@ public class PlayerNameOnEnab : MonoBehaviour {
 	/// <summary>
 	/// Only press-down acts; an unset soundBman just skips the click.
 	/// </summary>
-	void OnPress (bool d){
-		if (d) {
+	void OnPress (bool isPressed){
+		if (isPressed) {
 			if (soundBman) {
 				soundBman.audio.Play ();
 			}

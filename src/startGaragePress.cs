@@ -42,9 +42,9 @@ public class startGaragePress : MonoBehaviour {
 		mCam = GameObject.FindGameObjectWithTag("MainCamera");
 	}
 	
-	public void OnPress (bool d) {
+	public void OnPress (bool isPressed) {
 		if(canPress){
-		if(d){
+		if(isPressed){
 		// The object name is passed as the garage identifier, so names must stay "1" to "7".
 		mCam.SendMessage("StartGarage",transform.name);
 		// Hides the menu three levels up after handing off.
@@ -53,7 +53,7 @@ public class startGaragePress : MonoBehaviour {
 		}
 		else{
 			// Locked buttons only play a sound.
-			if(d)
+			if(isPressed)
 				audio.Play();
 		}
 	}
