@@ -12,7 +12,7 @@ public class ProgressLerp : MonoBehaviour {
 	/// Fraction of the full fill gained per second of frame time.
 	/// </summary>
 	public float speed = 0.5f;
-	private string str;
+	private string closestName;
 	private float progress;
 	// Use this for initialization
 	void Start ()
@@ -31,75 +31,75 @@ public class ProgressLerp : MonoBehaviour {
 	{
 		// An item outside Item1–Item7, or an unmatched object name, leaves both the bar and
 		// progress untouched.
-		str = scriptGrid.closestName;
+		closestName = scriptGrid.closestName;
 		if (name.Equals ("PBpower")) {
-			if (str.Equals ("Item1")) {
+			if (closestName.Equals ("Item1")) {
 				// Lerp clamps progress at 1, so at speed 0.5 the bar reaches its target after 2 s;
 				// at 1 s Item1 shows 0.1 of 0.2.
 				progress += Time.deltaTime * speed;
 				_slider.value = Mathf.Lerp (0f, 0.2f, progress);	
-			} else if (str.Equals ("Item2")) {
+			} else if (closestName.Equals ("Item2")) {
 				progress += Time.deltaTime * speed;
 				_slider.value = Mathf.Lerp (0f, 0.5f, progress);
-			} else if (str.Equals ("Item3")) {
+			} else if (closestName.Equals ("Item3")) {
 				progress += Time.deltaTime * speed;
 				_slider.value = Mathf.Lerp (0f, 0.5f, progress);
-			} else if (str.Equals ("Item4")) {
+			} else if (closestName.Equals ("Item4")) {
 				progress += Time.deltaTime * speed;
 				_slider.value = Mathf.Lerp (0f, 0.6f, progress);
-			}else if (str.Equals ("Item5")) {
+			}else if (closestName.Equals ("Item5")) {
 				progress += Time.deltaTime * speed;
 				_slider.value = Mathf.Lerp (0f, 0.7f, progress);
-			}else if (str.Equals ("Item6")) {
+			}else if (closestName.Equals ("Item6")) {
 				progress += Time.deltaTime * speed;
 				_slider.value = Mathf.Lerp (0f, 0.8f, progress);
-			} else if (str.Equals ("Item7")) {
+			} else if (closestName.Equals ("Item7")) {
 				progress += Time.deltaTime * speed;
 				_slider.value = Mathf.Lerp (0f, 1f, progress);
 			}
 		} else if (name.Equals ("PBgrip")) {
-			if (str.Equals ("Item1")) {
+			if (closestName.Equals ("Item1")) {
 				progress += Time.deltaTime * speed;
 				_slider.value = Mathf.Lerp (0f, 0.4f, progress);	
-			} else if (str.Equals ("Item2")) {
+			} else if (closestName.Equals ("Item2")) {
 				progress += Time.deltaTime * speed;
 				_slider.value = Mathf.Lerp (0f, 0.5f, progress);
-			} else if (str.Equals ("Item3")) {
+			} else if (closestName.Equals ("Item3")) {
 				progress += Time.deltaTime * speed;
 				_slider.value = Mathf.Lerp (0f, 0.6f, progress);
-			} else if (str.Equals ("Item4")) {
+			} else if (closestName.Equals ("Item4")) {
 				progress += Time.deltaTime * speed;
 				_slider.value = Mathf.Lerp (0f, 0.7f, progress);
-			}else if (str.Equals ("Item5")) {
+			}else if (closestName.Equals ("Item5")) {
 				progress += Time.deltaTime * speed;
 				_slider.value = Mathf.Lerp (0f, 0.7f, progress);
-			}else if (str.Equals ("Item6")) {
+			}else if (closestName.Equals ("Item6")) {
 				progress += Time.deltaTime * speed;
 				_slider.value = Mathf.Lerp (0f, 0.9f, progress);
-			} else if (str.Equals ("Item7")) {
+			} else if (closestName.Equals ("Item7")) {
 				progress += Time.deltaTime * speed;
 				_slider.value = Mathf.Lerp (0f, 1f, progress);
 			}
 		}else if (name.Equals ("PBweight")) {
-			if (str.Equals ("Item1")) {
+			if (closestName.Equals ("Item1")) {
 				progress += Time.deltaTime * speed;
 				_slider.value = Mathf.Lerp (0f, 0.1f, progress);	
-			} else if (str.Equals ("Item2")) {
+			} else if (closestName.Equals ("Item2")) {
 				progress += Time.deltaTime * speed;
 				_slider.value = Mathf.Lerp (0f, 0.7f, progress);
-			} else if (str.Equals ("Item3")) {
+			} else if (closestName.Equals ("Item3")) {
 				progress += Time.deltaTime * speed;
 				_slider.value = Mathf.Lerp (0f, 0.6f, progress);
-			} else if (str.Equals ("Item4")) {
+			} else if (closestName.Equals ("Item4")) {
 				progress += Time.deltaTime * speed;
 				_slider.value = Mathf.Lerp (0f, 0.6f, progress);
-			}else if (str.Equals ("Item5")) {
+			}else if (closestName.Equals ("Item5")) {
 				progress += Time.deltaTime * speed;
 				_slider.value = Mathf.Lerp (0f, 0.4f, progress);
-			}else if (str.Equals ("Item6")) {
+			}else if (closestName.Equals ("Item6")) {
 				progress += Time.deltaTime * speed;
 				_slider.value = Mathf.Lerp (0f, 0.7f, progress);
-			} else if (str.Equals ("Item7")) {
+			} else if (closestName.Equals ("Item7")) {
 				progress += Time.deltaTime * speed;
 				_slider.value = Mathf.Lerp (0f, 1f, progress);
 			}

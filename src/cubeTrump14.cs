@@ -4,14 +4,14 @@ using System.Collections;
 public class cubeTrump14 : MonoBehaviour {
 	Transform cog;
 
-	Vector3 vec;
+	Vector3 originalPosition;
 	bool shifted;
 	void OnTriggerEnter (Collider other) {
 		if(other.transform.tag.Equals("Car"))
 		{
 			cog=other.transform.parent.gameObject.GetComponent<CarDynamics>().centerOfMass;
 			// Saves the original position, unless a restore is still pending; exit restores it after 2.5 seconds.
-			if(!shifted) vec=cog.localPosition;
+			if(!shifted) originalPosition=cog.localPosition;
 			shifted=true;
 			cog.localPosition=new Vector3(0,cog.localPosition.y,-0.9f);
 		}
@@ -29,7 +29,7 @@ public class cubeTrump14 : MonoBehaviour {
 		// The car may be gone by then, so the restore is skipped.
 		if(cog)
 		{
-			cog.localPosition=vec;
+			cog.localPosition=originalPosition;
 		}
 	}
 }

@@ -23,8 +23,8 @@ public class svetoforDrag : MonoBehaviour {
 	}
 	
 	[RPC]
-	void UpdateMovement(float f){ 
-		sp.fillAmount = f;
+	void UpdateMovement(float newFill){ 
+		sp.fillAmount = newFill;
 	}
 	
 	
@@ -37,16 +37,16 @@ public class svetoforDrag : MonoBehaviour {
 	[RPC]
 	IEnumerator S(){
 		// Each gap between lights is a random 1 to 2 seconds, so start timing varies per race.
-		float i = Random.Range(1f,2f);
-		float i2 = Random.Range(1f,2f);
+		float firstGap = Random.Range(1f,2f);
+		float secondGap = Random.Range(1f,2f);
 		
 		yield  return  new  WaitForSeconds(1.5f);
 		audio.Play();
 		sp.fillAmount = 0.382f;
-		yield  return  new  WaitForSeconds(i);
+		yield  return  new  WaitForSeconds(firstGap);
 		audio.Play();
 		sp.fillAmount = 0.673f;
-		yield  return  new  WaitForSeconds(i2);
+		yield  return  new  WaitForSeconds(secondGap);
 		audio.Play();
 		sp.fillAmount = 1;
 		// The client player is optional; the server player must exist or the lookup below throws.
