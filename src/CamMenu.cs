@@ -21,7 +21,7 @@ public class CamMenu : MonoBehaviour {
     void Update () {
         // 20 degrees per second times speedMod around world Y; the default 10 gives 200 degrees
         // per second.
-        transform.RotateAround(point, new Vector3(0.0f, 1.0f, 0.0f), 20 * Time.deltaTime*speedMod);
+        transform.RotateAround(point, Vector3.up, 20 * Time.deltaTime*speedMod);
     }
 
 	// startGaragePress hands over the chosen car by name; the level pages come next.

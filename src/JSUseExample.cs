@@ -10,7 +10,7 @@ public class JSUseExample : MonoBehaviour
     
     public virtual void OnGUI()
     {
-        if(UnityEngine.GUI.Button(new UnityEngine.Rect(10,70,200,70), "Click"))
+        if(GUI.Button(new Rect(10,70,200,70), "Click"))
         {
             // SendMessage calls a method by this exact name on every component of this object; the
             // misspelling must match the receiver, and with no receiver Unity logs an error.

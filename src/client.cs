@@ -4,9 +4,8 @@ public class client : MonoBehaviour {
 	public GameObject PanelMove;
 	// Use this for initialization
 	void Start () {
-		GameObject tag = GameObject.FindGameObjectWithTag("playerServer");
 		// Buffered, so players who connect later also receive DestroyWait.
-		tag.networkView.RPC("DestroyWait",RPCMode.AllBuffered,new object[0]);
+		GameObject.FindGameObjectWithTag("playerServer").networkView.RPC("DestroyWait",RPCMode.AllBuffered,new object[0]);
 	}
 	
 	[RPC]
